@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class VisitorLivingRight : MonoBehaviour
+{
+    public GameObject Parent;
+    private GameObject Prefab;
+    public static int random = 1;
+    public int[] levelRequired;
+    public void Create()
+    {
+        if (Prefab == null)
+        {
+            // The static random selects Right_N. The null check keeps repeated Create calls from
+            // adding a second child under Parent.
+            Prefab = NGUITools.AddChild(Parent, Resources.Load("Custom/Living/Right/Right_" + random) as GameObject);
+        }
+    }
+
+    public void Destroy()
+    {
+        NGUITools.Destroy(Prefab);
+    }
+}
