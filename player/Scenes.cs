@@ -1,0 +1,33 @@
+// The scenes' set-ups: the game's components each scene holds and the content they read from the inspector.
+// Scenes are not written; what a set-up leaves empty the stand-in's scene loading fills with blanks.
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public static void Register()
+    {
+        Engine.RegisterScene("_Main", MainHome);
+    }
+
+    /// <summary>A new scene object named after the component, holding it.</summary>
+    static T Make<T>(string name = null, GameObject parent = null) where T : Component
+    {
+        var go = new GameObject(name ?? typeof(T).Name);
+        if (parent != null) go.transform.SetParent(parent.transform);
+        return go.AddComponent<T>();
+    }
+
+    static GameObject Obj(string name, GameObject parent = null, bool active = true)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent.transform);
+        go.SetActive(active);
+        return go;
+    }
+
+    static T[] Many<T>(int count, Func<int, T> make) { return Enumerable.Range(0, count).Select(make).ToArray(); }
+
+    static UILabel Label(string name, GameObject parent = null) { return Make<UILabel>(name, parent); }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+namespace ColorSwitchGame
+{
+	/// <summary>
+	/// The colour jumper's player. A block of another colour sends Die; a picked item clears
+	/// isDead.
+	/// </summary>
+	public class CSGPlayer : MonoBehaviour {
+
+		public int colorIndex;
+		public static bool isDead;
+
+		void Die (Transform killer)
+		{
+			if (!isDead)
+			{
+				isDead = true;
+				JumperSound.sound.Explosion();
+				LoaderGame.loaderGame.ContinueMenu();
+			}
+		}
+	}
+}
