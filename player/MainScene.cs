@@ -1,4 +1,5 @@
 // The _Main scene's set-up: the pet's home with its managers, menus and content.
+// Each area of the home has its part in a file of its own (MainCare, MainCustom, MainShop, MainServices).
 using UnityEngine;
 
 public static partial class Scenes
@@ -8,83 +9,41 @@ public static partial class Scenes
         Make<PlayerPrefsInit>();
         Make<TimeCompare>();
         if (Engine.Find<Controller>() == null) Make<Controller>();
-        Make<Sound>();
-        Make<VoiceManager>();
+        Make<Sound>().bubble = Clips("Bubble", 3);
+        var voice = Make<VoiceManager>();
+        voice.sleepClip = Clips("Sleep", 6);
+        voice.hungryClip = Clips("Hungry", 6);
+        voice.headClip = Clips("Head", 6);
 
         var loader = Make<Loader>();
         loader.coinDisplayGO = new[] { Label("Label - Coins") };
         loader.diamondDisplayGO = new[] { Label("Label - Diamonds") };
 
         Make<CharacterManager>();
-        Make<BarManager>();
+        var bars = Make<BarManager>();
+        bars.foodSpeed = 36000f;
+        bars.joySpeed = 43200f;
+        bars.energySpeed = 57600f;
+        bars.lifeSpeed = 57600f;
+        bars.joyUp_Speed = 600f;
+        bars.energyUp_Speed = 3600f;
+        bars.lifeUp_Speed = 3600f;
         Make<DirtManager>();
         Make<Teeth>();
 
         var level = Make<LevelManager>();
         level.levelStep = Many(101, i => 100 * i);
+        level.levelLabel = new[] { Label("Label - Level") };
+        loader.levelCurrentLabelGO = level.levelLabel[0];
         var centers = Make<UICenterOnChild>("Level - Grid");
         level.centerChild = centers;
         level.center = Many(101, i => Make<UICenterOnClick>(i.ToString(), centers.gameObject));
         level.levelMenuAnimation = Many(101, i => level.center[i].gameObject.AddComponent<Animation>());
 
-        Make<Album>();
-        Make<AnimationManager>();
-        Make<BonusManager>();
-        Make<ChallengeManager>();
-        Make<Custom>();
-        Make<DressingCloth>();
-        Make<DressingHat>();
-        Make<DressingEyes>();
-        Make<DressingSkin>();
-        Make<DressingGlasses>();
-        Make<LivingSky>();
-        Make<LivingGround>();
-        Make<LivingRight>();
-        Make<LivingCarpet>();
-        Make<LivingLeft>();
-        Make<KitchenWall>();
-        Make<KitchenFridge>();
-        Make<KitchenTable>();
-        Make<KitchenWindow>();
-        Make<BathroomWall>();
-        Make<BathroomGround>();
-        Make<BathroomCarpet>();
-        Make<BathroomMirror>();
-        Make<BathroomTowel>();
-        Make<RoomWall>();
-        Make<RoomBed>();
-        Make<RoomLamp>();
-        Make<RoomPillow>();
-        Make<RoomShelf>();
-        Make<Food>();
-        Make<DragEat>();
-        Make<TriggerEat>();
-        Make<TriggerSponge>();
-        Make<TriggerBubbleBath>();
-        Make<TriggerShower>();
-        Make<TriggerTools>();
-        Make<TriggerBubbleTeeth>();
-        Make<TriggerWash>();
-        Make<Wheel>();
-        Make<TriggerWheel>();
-        Make<IDManager>();
-        Make<IntroManager>();
-        Make<Lamp>();
-        Make<Market>();
-        Make<MarketFruit>();
-        Make<MarketVegetable>();
-        Make<MarketDrink>();
-        Make<MarketCandy>();
-        Make<MarketDessert>();
-        Make<MarketFastFood>();
-        Make<MarketSpecial>();
-        Make<MarketPotion>();
-        Make<NotifsManager>();
-        Make<OptionManager>();
-        Make<PhotoManager>();
-        Make<RateManager>();
-        Make<TravelManager>();
-        Make<TutoManager>();
-        Make<AgeManager>();
+
+        MainCare();
+        MainCustom();
+        MainShop();
+        MainServices();
     }
 }

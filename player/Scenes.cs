@@ -9,6 +9,16 @@ public static partial class Scenes
     public static void Register()
     {
         Engine.RegisterScene("_Main", MainHome);
+        Engine.RegisterScene("Visit_Player", VisitPlayer);
+        Engine.RegisterScene("Game_Runner", GameRunner);
+        Engine.RegisterScene("Game_Ninja", GameNinja);
+        Engine.RegisterScene("Game_Math", GameMath);
+        Engine.RegisterScene("Game_Candy", GameCandy);
+        Engine.RegisterScene("Game_Jump", GameJump);
+        Engine.RegisterScene("Game_Rocket", GameRocket);
+        Engine.RegisterScene("Game_Orbit", GameOrbit);
+        Engine.RegisterScene("Game_Memo", GameMemo);
+        Engine.RegisterScene("Game_Stacker", GameStacker);
     }
 
     /// <summary>A new scene object named after the component, holding it.</summary>
@@ -28,6 +38,8 @@ public static partial class Scenes
     }
 
     static T[] Many<T>(int count, Func<int, T> make) { return Enumerable.Range(0, count).Select(make).ToArray(); }
+
+    static AudioClip[] Clips(string name, int count) { return Many(count, i => new AudioClip { name = name + i }); }
 
     static UILabel Label(string name, GameObject parent = null) { return Make<UILabel>(name, parent); }
 }
