@@ -1,5 +1,5 @@
 // The _Main scene's set-up: the pet's home with its managers, menus and content.
-// Each area of the home has its part in a file of its own (MainCare, MainCustom, MainShop, MainServices).
+// Each area of the home has its part in a file of its own (MainServices, MainCare, MainCustom, MainShop).
 using UnityEngine;
 
 public static partial class Scenes
@@ -41,9 +41,9 @@ public static partial class Scenes
         level.levelMenuAnimation = Many(101, i => level.center[i].gameObject.AddComponent<Animation>());
 
 
+        MainServices();
         MainCare();
         MainCustom();
         MainShop();
-        MainServices();
     }
 }

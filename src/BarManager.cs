@@ -410,6 +410,7 @@ public static UISprite energyPercent;
 			{
 				LevelManager.LevelUp();
 				IsSleepingFalse();
+				energyUp = 0;
 			}
 			else
 			{
@@ -435,6 +436,7 @@ public static UISprite energyPercent;
 			{
 				LevelManager.LevelUp();
 				IsSleepingFalse();
+				energyUp = 0;
 			}
 		}
 	}

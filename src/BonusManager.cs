@@ -45,7 +45,7 @@ public int[] diamondsBonus;
 			}
 
 			// After more than three days away (259200 s) with the table used up, the day is
-			// rewound to its second to last entry so a bonus is paid again.
+			// rewound to its second to last entry so a bonus is paid again, once.
 			if(TimeCompare.timeDiff > 259200 && bonusDay >= coinsBonus.Length)
 			{
 				PlayerPrefs.SetInt("Bonus", coinsBonus.Length - 2);
@@ -53,7 +53,7 @@ public int[] diamondsBonus;
 				Invoke("Bonus", 1);
 			}
 
-			if(TimeCompare.newDay == true && bonusDay < coinsBonus.Length)
+			else if(TimeCompare.newDay == true && bonusDay < coinsBonus.Length)
 			{	
 				Invoke("Bonus", 1);
 			}

@@ -47,10 +47,9 @@ public class Food : MonoBehaviour
 
 	public void Next () 
 	{
-		// Clamping to items lets the index equal Prefab.Length; the loop then just finds nothing.
-		foodOrder = Mathf.Clamp(foodOrder + 1, 0, items);
-
-		for (int i = foodOrder; i < Prefab.Length; i++) 
+		// Clamping to items lets the index equal Prefab.Length; the loop then just finds nothing,
+		// and foodOrder stays on the food shown.
+		for (int i = Mathf.Clamp(foodOrder + 1, 0, items); i < Prefab.Length; i++) 
 		{
 			foodName = Prefab[i].ToString().Replace(" (UnityEngine.GameObject)", string.Empty);
 			
@@ -69,9 +68,7 @@ public class Food : MonoBehaviour
 	
 	public void Previous () 
 	{
-		foodOrder = Mathf.Clamp(foodOrder - 1, 0, items);
-
-		for (int i = foodOrder; i >= 0; i--) 
+		for (int i = Mathf.Clamp(foodOrder - 1, 0, items); i >= 0; i--) 
 		{
 			foodName = Prefab[i].ToString().Replace(" (UnityEngine.GameObject)", string.Empty);
 			

@@ -175,7 +175,7 @@ public class LevelBonus : MonoBehaviour {
 	}
 	
 	public void Glasses() {
-		Loader.buttonNameInvoked  = "buttonNameInvoked";
+		Loader.buttonNameInvoked  = "GlassesSelect";
 		Loader.loader.DressingOpen();
 		Destroy();
 	}

@@ -409,7 +409,9 @@ public class LevelManager : MonoBehaviour {
 		Loader.diamondsAdd = levelBonusDiamond;
 		Loader.DiamondsImmediate();
 		
-		// Clearing the saved gift after the payout keeps the same diamonds from being paid twice.
+		// Clearing the gift, saved and held, after the payout keeps the same diamonds from being
+		// paid twice.
+		levelBonusDiamond = 0;
 		PlayerPrefs.SetInt("Level_Diamonds_Bonus", 0);
 	}
 	

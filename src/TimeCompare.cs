@@ -41,10 +41,8 @@ public class TimeCompare : MonoBehaviour {
 		PlayerPrefs.SetFloat("TimeCumul", timeCumul);
 		compared = now;
 
-		if (PlayerPrefs.GetInt("Today") != now.Day) {
-			newDay = true;
-			PlayerPrefs.SetInt("Today", now.Day);
-		}
+		newDay = PlayerPrefs.GetInt("Today") != now.Day;
+		PlayerPrefs.SetInt("Today", now.Day);
 	}
 
 	/// <summary>

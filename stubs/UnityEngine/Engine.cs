@@ -14,6 +14,7 @@ namespace UnityEngine
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<float, Object>> laterDestroys = new List<KeyValuePair<float, Object>>();
+        static readonly Dictionary<Tuple<Type, string, bool>, MethodInfo> methods = new Dictionary<Tuple<Type, string, bool>, MethodInfo>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly List<string> sceneOrder = new List<string>();
         internal static event Action Tick;
@@ -170,7 +171,19 @@ namespace UnityEngine
         }
 
         /// <summary>The scene object of that name, active or not.</summary>
-        public static GameObject FindObject(string name) { return objects.FirstOrDefault(g => g.name == name); }
+        public static GameObject FindObject(string name)
+        {
+            return objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? objects.FirstOrDefault(g => g.name == name);
+        }
+
+        /// <summary>For the set-ups: makes an asset, such as a prefab that an inspector field holds, outside the scene.</summary>
+        public static T Asset<T>(Func<T> make)
+        {
+            bool was = buildingAsset;
+            buildingAsset = true;
+            try { return make(); }
+            finally { buildingAsset = was; }
+        }
 
         public static string ActiveScene { get { return activeScene; } }
 
@@ -344,6 +357,8 @@ namespace UnityEngine
         /// <summary>The method of that name with one parameter or none, private ones too, preferring the one that fits.</summary>
         public static MethodInfo FindMethod(Type type, string method, bool hasArg)
         {
+            var key = Tuple.Create(type, method, hasArg);
+            if (methods.TryGetValue(key, out MethodInfo known)) return known;
             MethodInfo found = null;
             for (Type t = type; t != null && found == null; t = t.BaseType)
             {
@@ -351,7 +366,7 @@ namespace UnityEngine
                     .Where(m => m.Name == method && m.GetParameters().Length <= 1).ToList();
                 found = candidates.FirstOrDefault(m => m.GetParameters().Length == (hasArg ? 1 : 0)) ?? candidates.FirstOrDefault();
             }
-            return found;
+            return methods[key] = found;
         }
 
         /// <summary>Sends a message as Unity does; a coroutine handler is started.</summary>
@@ -406,20 +421,22 @@ namespace UnityEngine
             Time.deltaTime = FrameTime;
             Time.time += FrameTime;
             Time.timeSinceLevelLoad += FrameTime;
-            foreach (MonoBehaviour mb in LiveBehaviours())
+            var live = LiveBehaviours();
+            foreach (MonoBehaviour mb in live)
                 if (mb.awoken && !mb.started && mb.enabledValue && !mb.destroyed && mb.gameObject.activeInHierarchy)
                 {
                     mb.started = true;
                     Send(mb, "Start", null, false);
                 }
-            foreach (MonoBehaviour mb in LiveBehaviours())
+            foreach (MonoBehaviour mb in live)
                 if (mb.started && mb.enabledValue && !mb.destroyed && mb.gameObject.activeInHierarchy) Send(mb, "Update", null, false);
             Tick?.Invoke();
             foreach (Invocation i in invokes.Where(i => i.time <= Time.time + FrameTime / 2).OrderBy(i => i.time).ToList())
             {
                 if (!invokes.Contains(i)) continue;
                 if (i.repeat > 0f) i.time += i.repeat; else invokes.Remove(i);
-                if (i.owner) Call(i.owner, i.method, null, false);
+                if (i.owner && !Call(i.owner, i.method, null, false).Item1)
+                    Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
             }
             foreach (Coroutine co in coroutines.ToList())
                 if (!co.endOfFrame && co.waitUntil <= Time.time && co.owner && co.owner.gameObject.activeInHierarchy) Step(co);

@@ -99,10 +99,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random generator = new System.Random();
-
-        /// <summary>For the tests: makes the rolls repeat.</summary>
-        public static void InitState(int seed) { generator = new System.Random(seed); }
+        static readonly System.Random generator = new System.Random();
 
         /// <summary>An int from min (inclusive) to max (exclusive); min when max is not above it.</summary>
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }

@@ -28,6 +28,16 @@ public static class Game
         return file;
     }
 
+    /// <summary>Boots _Main on a save whose tutorial is done, changed by the test first.</summary>
+    public static Player Home(Action change = null)
+    {
+        return Boot(SavedRun(() =>
+        {
+            PlayerPrefs.SetInt("Tuto", 0);
+            change?.Invoke();
+        }));
+    }
+
     /// <summary>Moves the saved clock back, as if the player had been away that long.</summary>
     public static void Away(double seconds)
     {
