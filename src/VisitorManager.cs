@@ -1186,6 +1186,8 @@ public class VisitorManager : MonoBehaviour
         VisitorCustom.isVisitorKitchenCreated = false;
         VisitorCustom.isVisitorLivingCreated = false;
         VisitorCustom.isVisitorRoomCreated = false;
+        // The sleep animation's flag is static too: cleared, or the next pet would start asleep.
+        VisitorAnimationManager.isSleeping = false;
 
         // The reference is dropped before UnloadUnusedAssets, so this script no longer holds the
         // atlas when the unload runs.
