@@ -99,7 +99,9 @@ public class TravelManager : MonoBehaviour
 		Custom.isRoomCreated = false;
 
 		// Charges the current price before raising it. Example: the first trip costs 0, the second
-		// 1, the third 2. The four Custom flags go false.
+		// 1, the third 2. The four Custom flags go false. The price is read from the save, which the
+		// countdown sets back to 0 when travel is free again.
+		travelCount = PlayerPrefs.GetInt("TravelCount");
 		PlayerPrefs.SetInt("Diamonds", PlayerPrefs.GetInt("Diamonds") - travelCount);
 		travelCount++;
 		PlayerPrefs.SetInt("TravelCount", travelCount);
@@ -126,10 +128,11 @@ public class TravelManager : MonoBehaviour
 		}
 		else
 		{
-            NotifsManager.notifs.InitTravelNotifs();
             travelPrice.enabled = false;
 			freeLabel.enabled = true;
 			PlayerPrefs.SetInt("TravelCount", 0);
+			// After the count is 0, so the badge shows the free trip.
+			NotifsManager.notifs.InitTravelNotifs();
 			NGUITools.SetActive(noDiamonds, false);
 			// Starts a new 5-hour (18000 seconds) cycle and makes travel free again.
 			timer = 18000;
@@ -146,7 +149,9 @@ public class TravelManager : MonoBehaviour
 
 			// likeBonus first holds the old total, so after the roll it can become the gain.
 			likeBonus = likeGet;
-			likeGet += (int)((TimeCompare.timeDiff / 10800f / UnityEngine.Random.Range(0f, TimeCompare.timeDiff / 10800f) + PlayerPrefs.GetInt("Travel_Like_Give") * UnityEngine.Random.Range(0, PlayerPrefs.GetInt("Travel_Like_Give"))) / UnityEngine.Random.Range(1, 4)) + UnityEngine.Random.Range(0, (int)LevelManager.boost);
+			// The roll is kept at one second or more: a roll of 0 (as with no time away) would divide by 0
+			// and lose the likes given.
+			likeGet += (int)((TimeCompare.timeDiff / 10800f / Math.Max(UnityEngine.Random.Range(0f, TimeCompare.timeDiff / 10800f), 1f / 10800f) + PlayerPrefs.GetInt("Travel_Like_Give") * UnityEngine.Random.Range(0, PlayerPrefs.GetInt("Travel_Like_Give"))) / UnityEngine.Random.Range(1, 4)) + UnityEngine.Random.Range(0, (int)LevelManager.boost);
 
 			if (likeGet > likeBonus)
 			{
