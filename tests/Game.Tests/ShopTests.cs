@@ -281,11 +281,14 @@ public class ShopTests
     public void LikesGivenAreCountedEvenWithNoTimeAway()
     {
         Game.Boot();
-        PlayerPrefs.SetInt("Travel_Like_Give", 10);
         TimeCompare.timeDiff = 0f;
-        TimeCompare.timeCumul = 86400f;
-        Random.InitState(1);
-        Engine.Send(Engine.Find<TravelManager>(), "Start", null, false);
+        // The likes given are multiplied by a roll that can be 0, so the day is played a few times.
+        for (int day = 0; day < 20 && PlayerPrefs.GetInt("Travel_Like_Get") == 0; day++)
+        {
+            PlayerPrefs.SetInt("Travel_Like_Give", 10);
+            TimeCompare.timeCumul = 86400f;
+            Engine.Send(Engine.Find<TravelManager>(), "Start", null, false);
+        }
         Assert.True(PlayerPrefs.GetInt("Travel_Like_Get") > 0);
         Assert.Equal(0, PlayerPrefs.GetInt("Travel_Like_Give"));
         Assert.Equal(PlayerPrefs.GetInt("Travel_Like_Get").ToString(), Engine.Find<TravelManager>().likeLabel.text);
