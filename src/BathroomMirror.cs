@@ -154,6 +154,7 @@ public class BathroomMirror: UnityEngine.MonoBehaviour
         UnityEngine.PlayerPrefs.SetInt(
             "Bathroom_Custom_MirrorInit",
             itemOrder);
+        UnityEngine.PlayerPrefs.SetInt("Bathroom_Notifs_Mirror" + itemOrder, 1);
         LevelManager.GetBoostValue();
         Init();
         AnimationManager.animationManager.Purchase();

@@ -145,6 +145,7 @@ public class BathroomTowel : MonoBehaviour
 		PlayerPrefs.SetInt ("Bathroom_Custom_Towel" + itemOrder, 1);
 		// This must be saved before Init, because Init reads it back into itemOrder and itemInit.
 		PlayerPrefs.SetInt ("Bathroom_Custom_TowelInit", itemOrder);
+		PlayerPrefs.SetInt ("Bathroom_Notifs_Towel" + itemOrder, 1);
 
 		LevelManager.GetBoostValue ();	
 		Init ();

@@ -33,7 +33,7 @@ public class DressingGlasses : MonoBehaviour {
 		items = levelRequired.Length;
 
 		for(int i = 0; i < levelRequired.Length; i++)
-			if(PlayerPrefs.GetInt ("Character_Custom_GlassInit" + i) == 1){
+			if(PlayerPrefs.GetInt ("Character_Custom_Glass" + i) == 1){
 				levelRequired[i] = 0;
 			}
 

@@ -31,8 +31,8 @@ public class DressingHat : MonoBehaviour
 
 		for (int i = 0; i < levelRequired.Length; i++) 
 		{
-			// Any index whose "Character_Custom_HatInit" + i key is 1 has its level lock cleared.
-			if (PlayerPrefs.GetInt("Character_Custom_HatInit" + i) == 1) 
+			// Any index whose "Character_Custom_Hat" + i key is 1 has its level lock cleared.
+			if (PlayerPrefs.GetInt("Character_Custom_Hat" + i) == 1) 
 			{
 				levelRequired [i] = 0;
 			}

@@ -23,7 +23,7 @@ public class DressingSkin : MonoBehaviour
 
 		for (int i = 0; i < levelRequired.Length; i++) 
 		{
-			if (PlayerPrefs.GetInt("Character_Custom_SkinInit" + i) == 1) 
+			if (PlayerPrefs.GetInt("Character_Custom_Skin" + i) == 1) 
 			{
 				levelRequired [i] = 0;
 			}
