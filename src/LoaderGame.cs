@@ -326,7 +326,6 @@ public class LoaderGame : MonoBehaviour
 		// GameOver.
 		isVideoContinue = true;
 		EventDelegate.Execute (continueButton.onClick);
-		continueButton.SendMessage ("OnClick", SendMessageOptions.DontRequireReceiver);
 		adsTimer = 0;
 		SoundGame.sound.ContinueTimer ();
 	}

@@ -10,6 +10,10 @@ public class OnClick : MonoBehaviour {
     /// </summary>
     public static bool isRelease;
     public StickController stick;
+    private void Awake() {
+        // A new game starts with no stick played, even after a restart mid-play.
+        isRelease = false;
+    }
     private void OnPress(bool isPressed) {
         if (isRelease) {
             return;

@@ -11,7 +11,7 @@ namespace ColorSwitchGame
 		public static CSGGameController CSGcontroller;
 		public Color[] colorList;
 		// The distance in y from the latest section to the next one, as that section reported it.
-		internal float sectionGap;
+		public float sectionGap;
 
 		void Awake ()
 		{

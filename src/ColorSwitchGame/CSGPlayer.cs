@@ -11,6 +11,12 @@ namespace ColorSwitchGame
 		public int colorIndex;
 		public static bool isDead;
 
+		void Awake ()
+		{
+			// A new game starts alive, even after a restart from a death.
+			isDead = false;
+		}
+
 		void Die (Transform killer)
 		{
 			if (!isDead)
