@@ -26,8 +26,7 @@ public static partial class Scenes
     /// <summary>A prefab that an inspector field holds: made outside the scene, as an asset.</summary>
     static GameObject Prefab(string name, Action<GameObject> fill)
     {
-        Resources.Register("Prefabs/" + name, () => { var go = new GameObject(name); fill(go); return go; });
-        return Resources.Load<GameObject>("Prefabs/" + name);
+        return Engine.Asset(() => { var go = new GameObject(name); fill(go); return go; });
     }
 
     static GameObject At(GameObject go, float x, float y)
