@@ -131,6 +131,7 @@ public class Player
             case UISprite sprite: return sprite.name + " sprite " + sprite.spriteName + ", fill " + sprite.fillAmount + (sprite.enabled ? "" : " (disabled)");
             case UIToggle toggle: return toggle.name + " " + toggle.value;
             case UIProgressBar bar: return bar.name + " " + bar.value.ToString("0.###", CultureInfo.InvariantCulture);
+            case Material material: return "material " + Describe(material.mainTexture);
             case GameObject go: return go.name + (go.activeInHierarchy ? " active" : go.activeSelf ? " active, parent inactive" : " inactive");
             case Component c: return c.name + " (" + c.GetType().Name + ")" + (c.gameObject.activeInHierarchy ? "" : " inactive");
             case float f: return f.ToString("0.####", CultureInfo.InvariantCulture);

@@ -198,6 +198,21 @@ public class CareTests
     }
 
     [Fact]
+    public void TheLevelCardsShortcutsOpenTheItemOfThatLevel()
+    {
+        Player player = Game.Home(() => { PlayerPrefs.SetInt("Level", 2); PlayerPrefs.SetInt("BarLevel", 150); });
+        LevelManager.addLevel = 100;
+        LevelManager.BarLevel();
+        player.Run("wait 8");
+        Assert.Equal("+130", Engine.FindObject("3(Clone)").GetComponent<LevelBonus>().bonus.text);
+        player.Run("LevelBonus.Glasses");
+        player.Run("wait 0.1");
+        Assert.Null(Engine.FindObject("3(Clone)"));
+        Assert.Equal(3, DressingGlasses.itemOrder);
+        Game.NoErrors();
+    }
+
+    [Fact]
     public void ANewDayPaysTheDailyBonusAndALongAbsenceStartsTheTableAgain()
     {
         Game.Home(() => { PlayerPrefs.SetInt("Bonus", 1); PlayerPrefs.SetInt("Today", 0); });
