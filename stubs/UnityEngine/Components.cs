@@ -18,8 +18,6 @@ namespace UnityEngine
         public void Play() { isPlaying = true; }
 
         public void Stop() { isPlaying = false; }
-
-        public void Pause() { isPlaying = false; }
     }
 
     public class Animation : Behaviour

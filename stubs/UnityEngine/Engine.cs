@@ -58,7 +58,7 @@ namespace UnityEngine
             foreach (GameObject go in objects.ToList()) if (go.transform.parent == null) Destroy(go);
             objects.Clear(); invokes.Clear(); coroutines.Clear(); laterDestroys.Clear();
             Reports.Clear(); Errors.Clear();
-            Time.time = Time.timeSinceLevelLoad = 0f; Time.frameCount = 0;
+            Time.time = Time.timeSinceLevelLoad = 0f;
             pendingScene = null; activeScene = "";
         }
 
@@ -417,7 +417,6 @@ namespace UnityEngine
         /// <summary>Runs one frame of 1/40 s.</summary>
         public static void Frame()
         {
-            Time.frameCount++;
             Time.deltaTime = FrameTime;
             Time.time += FrameTime;
             Time.timeSinceLevelLoad += FrameTime;

@@ -76,11 +76,6 @@ namespace UnityEngine
             if (!asset) Engine.objects.Add(this);
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type type in components) AddComponent(type);
-        }
-
         public Transform transform { get { return (Transform)components[0]; } }
 
         public GameObject gameObject { get { return this; } }
@@ -100,8 +95,6 @@ namespace UnityEngine
             if (was != activeInHierarchy) Engine.ActiveChanged(this, !was);
         }
 
-        public bool CompareTag(string tag) { return this.tag == tag; }
-
         public Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type);
@@ -116,10 +109,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-
-        public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed); }
-
-        public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 
         public T[] GetComponentsInChildren<T>()
         {
@@ -164,15 +153,9 @@ namespace UnityEngine
 
         public string tag { get { return gameObjectValue.tag; } set { gameObjectValue.tag = value; } }
 
-        public bool CompareTag(string tag) { return gameObjectValue.tag == tag; }
-
         public Component GetComponent(Type type) { return gameObjectValue.GetComponent(type); }
 
         public T GetComponent<T>() { return gameObjectValue.GetComponent<T>(); }
-
-        public T GetComponentInChildren<T>() { return gameObjectValue.GetComponentInChildren<T>(); }
-
-        public T[] GetComponentsInChildren<T>() { return gameObjectValue.GetComponentsInChildren<T>(); }
 
         public void SendMessage(string methodName) { gameObjectValue.SendMessage(methodName); }
 
@@ -221,8 +204,6 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(string methodName) { Engine.coroutines.RemoveAll(c => c.owner == this && c.method == methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class Coroutine : YieldInstruction

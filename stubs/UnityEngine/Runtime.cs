@@ -10,7 +10,6 @@ namespace UnityEngine
         public static float deltaTime = Engine.FrameTime;
         public static float time;
         public static float timeSinceLevelLoad;
-        public static int frameCount;
     }
 
     public enum SystemLanguage { English, French, German, Portuguese, Spanish, Italian, Indonesian, Vietnamese, Turkish, Russian, ChineseSimplified, Japanese, Korean, Thai }

@@ -117,7 +117,7 @@ public class CareTests
         var brush = Engine.FindObject("Collider - Brosse").GetComponent<Collider>();
         for (int round = 0; round < 6; round++)
         {
-            foreach (var bubble in Engine.Find<Teeth>().GetComponentsInChildren<TriggerBubbleTeeth>())
+            foreach (var bubble in Engine.Find<Teeth>().gameObject.GetComponentsInChildren<TriggerBubbleTeeth>())
                 Engine.Send(bubble, "OnTriggerEnter", brush, true);
             Engine.Run(5.1f);
         }
