@@ -582,8 +582,8 @@ public class IDManager : MonoBehaviour {
 		Loader.coinsAdd = int.Parse(IAPSpecialOfferCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
 
-		// Potions bypass Loader and are added straight to the "Potion_Energy" pref.
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(IAPSpecialOfferPotionsLabel.text.Replace(",", string.Empty)));
+		// Potions bypass Loader and are added straight to the "PotionEnergy" pref.
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(IAPSpecialOfferPotionsLabel.text.Replace(",", string.Empty)));
 	}
 		
 	public void RewardBigPack() {
@@ -593,7 +593,7 @@ public class IDManager : MonoBehaviour {
 		Loader.coinsAdd = int.Parse(IAPBigPackCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
 
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(IAPBigPackPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(IAPBigPackPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void RewardPandaPack() {
@@ -603,7 +603,7 @@ public class IDManager : MonoBehaviour {
 		Loader.coinsAdd = int.Parse(IAPPandaPackCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
 
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(IAPPandaPackPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(IAPPandaPackPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void RewardOneShotOffer() {
@@ -613,7 +613,7 @@ public class IDManager : MonoBehaviour {
 		Loader.coinsAdd = int.Parse(IAPOneShotOfferCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
 
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(IAPOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(IAPOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void RewardDiamondsOneShotOffer() {
@@ -623,7 +623,7 @@ public class IDManager : MonoBehaviour {
 		Loader.coinsAdd = int.Parse(IAPDiamondsOneShotOfferCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
 
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(IAPDiamondsOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(IAPDiamondsOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void RewardCoinsOneShotOffer() {
@@ -633,7 +633,7 @@ public class IDManager : MonoBehaviour {
 		Loader.coinsAdd = int.Parse(IAPCoinsOneShotOfferCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
 
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(IAPCoinsOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(IAPCoinsOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	//////////////////////////////// VIDEOS REWARD ////////////////////////////////
