@@ -16,9 +16,9 @@ public static partial class Scenes
         screen.continueAnimation = screen.continueMenu.AddComponent<Animation>();
         screen.challengeAnimation = Make<Animation>("Challenge", screen.gameObject);
         screen.challengeAnimation.gameObject.SetActive(false);
-        screen.continueButton = Make<UIButton>("Button - Continue", screen.continueMenu);
-        screen.continueButton.onClick.Add(new EventDelegate(screen, "Continue"));
-        if (game != null) screen.continueButton.onClick.Add(new EventDelegate(game, "Continue"));
+        screen.continueButton = Button("Button - Continue", screen, "Continue");
+        screen.continueButton.transform.SetParent(screen.continueMenu.transform);
+        if (game != null) Wire(screen.continueButton, game, "Continue");
         Make<SoundGame>();
         return screen;
     }

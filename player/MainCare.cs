@@ -31,13 +31,8 @@ public static partial class Scenes
         food.Parent = Obj("Food - Parent", food.gameObject);
         food.foodCount = Label("Label - Food Count", food.gameObject);
         food.Prefab = Many(Foods.Length, i => Engine.Asset(() => new GameObject(Foods[i])));
-        food.hungryBonus = Many(Foods.Length, i => Label("Label - Hungry " + Foods[i], food.gameObject));
-        food.healthBonus = Many(Foods.Length, i => Label("Label - Health " + Foods[i], food.gameObject));
-        for (int i = 0; i < Foods.Length; i++)
-        {
-            food.hungryBonus[i].text = (15 + 5 * (i % 4)).ToString();
-            food.healthBonus[i].text = (5 + 5 * (i % 3)).ToString();
-        }
+        food.hungryBonus = Many(Foods.Length, i => Label("Label - Hungry " + Foods[i], food.gameObject, (15 + 5 * (i % 4)).ToString()));
+        food.healthBonus = Many(Foods.Length, i => Label("Label - Health " + Foods[i], food.gameObject, (5 + 5 * (i % 3)).ToString()));
         Make<DragEat>("Food - Drag");
         Make<TriggerEat>("Pet - Mouth");
 
@@ -103,9 +98,8 @@ public static partial class Scenes
         var loader = Engine.Find<Loader>();
         level.levelMenuGO = Obj("Menu - Level", level.gameObject, false);
         level.centerChild.transform.SetParent(level.levelMenuGO.transform);
-        level.levelButton = Make<UIButton>("Button - Level", level.gameObject);
-        level.levelButton.onClick.Add(new EventDelegate(loader, "LevelGraphics"));
-        level.levelButton.onClick.Add(new EventDelegate(level, "LevelMenu"));
+        level.levelButton = Wire(Button("Button - Level", loader, "LevelGraphics"), level, "LevelMenu");
+        level.levelButton.transform.SetParent(level.transform);
         level.parent = Obj("Level - Cards", level.gameObject);
         level.petAnimation = Make<Animation>("Level - Pet", level.gameObject);
         level.giftAnimation = Make<Animation>("Level - Gift", level.gameObject);

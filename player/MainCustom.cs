@@ -1,4 +1,5 @@
 // The _Main scene's set-up, dressing and decoration: Custom, the five dressing lists and the nineteen room pieces.
+using System.Linq;
 using UnityEngine;
 
 public static partial class Scenes
@@ -7,17 +8,11 @@ public static partial class Scenes
     {
         var custom = Make<Custom>();
         var pet = Engine.Find<CharacterManager>();
-        if (pet.character == null) pet.character = Obj("Character");
-        if (pet.skin == null)
-        {
-            pet.skin = Make<SkinnedMeshRenderer>("Character - Body", pet.character);
-            pet.skin.materials = new[] { new Material { name = "Skin" }, new Material { name = "Cloth" }, new Material { name = "Dirt" } };
-        }
-        if (pet.eyes == null)
-        {
-            pet.eyes = Make<SkinnedMeshRenderer>("Character - Eyes", pet.character);
-            pet.eyes.materials = new[] { new Material { name = "Eyes" } };
-        }
+        pet.character = Obj("Character");
+        pet.skin = Make<SkinnedMeshRenderer>("Character - Body", pet.character);
+        pet.skin.materials = new[] { new Material { name = "Skin" }, new Material { name = "Cloth" }, new Material { name = "Dirt" } };
+        pet.eyes = Make<SkinnedMeshRenderer>("Character - Eyes", pet.character);
+        pet.eyes.materials = new[] { new Material { name = "Eyes" } };
 
         // Item counts as PlayerPrefsInit writes their keys: cloth 0-34, hats 0-43, eyes 1-13, skins 1-20, glasses 0-14.
         CustomItems(Make<DressingCloth>(), 35);
@@ -55,46 +50,44 @@ public static partial class Scenes
         var loader = Engine.Find<Loader>();
         var animation = Engine.Find<AnimationManager>();
         string[] rooms = { "Living", "Kitchen", "Bathroom", "Room" };
-        UIButton[] roomButtons = Many(4, i => CustomButton("Button - " + rooms[i]));
-        for (int i = 0; i < 4; i++)
+        UIButton[] roomButtons = Many(4, i =>
         {
-            foreach (string other in rooms) if (other != rooms[i]) CustomWire(roomButtons[i], custom, "Destroy" + other);
-            CustomWire(roomButtons[i], custom, "Create" + rooms[i]);
-            CustomWire(roomButtons[i], animation, rooms[i]);
-        }
+            string[] leave = rooms.Where(other => other != rooms[i]).Select(other => "Destroy" + other).ToArray();
+            return Wire(Wire(Button("Button - " + rooms[i], custom, leave), custom, "Create" + rooms[i]), animation, rooms[i]);
+        });
         loader.living = roomButtons[0];
         loader.kitchen = roomButtons[1];
         loader.bathroom = roomButtons[2];
         loader.bedroom = roomButtons[3];
-        loader.dressingButton = CustomWire(CustomWire(CustomButton("Button - Dressing"), custom, "Pet"), animation, "Dressing");
-        loader.livingDecoButton = CustomWire(CustomWire(CustomButton("Button - Deco Living"), custom, "Living"), custom, "InitDeco");
-        loader.kitchenDecoButton = CustomWire(CustomWire(CustomButton("Button - Deco Kitchen"), custom, "Kitchen"), custom, "InitDeco");
-        loader.bathroomDecoButton = CustomWire(CustomWire(CustomButton("Button - Deco Bathroom"), custom, "Bathroom"), custom, "InitDeco");
-        loader.roomDecoButton = CustomWire(CustomWire(CustomButton("Button - Deco Room"), custom, "Room"), custom, "InitDeco");
-        loader.skinSelect = CustomTab(custom, "Skin");
-        loader.hatSelect = CustomTab(custom, "Hat");
-        loader.eyesSelect = CustomTab(custom, "Eyes");
-        loader.clothSelect = CustomTab(custom, "Cloth");
-        loader.glassesSelect = CustomTab(custom, "Glasses");
-        loader.livingSkySelect = CustomTab(custom, "LivingSky");
-        loader.livingGroundSelect = CustomTab(custom, "LivingGround");
-        loader.livingCarpetSelect = CustomTab(custom, "LivingCarpet");
-        loader.livingRightSelect = CustomTab(custom, "LivingRight");
-        loader.livingLeftSelect = CustomTab(custom, "LivingLeft");
-        loader.kitchenWallSelect = CustomTab(custom, "KitchenWall");
-        loader.kitchenFridgeSelect = CustomTab(custom, "KitchenFridge");
-        loader.kitchenTableSelect = CustomTab(custom, "KitchenTable");
-        loader.kitchenWindowSelect = CustomTab(custom, "KitchenWindow");
-        loader.bathroomWallSelect = CustomTab(custom, "BathroomWall");
-        loader.bathroomGroundSelect = CustomTab(custom, "BathroomGround");
-        loader.bathroomCarpetSelect = CustomTab(custom, "BathroomCarpet");
-        loader.bathroomMirrorSelect = CustomTab(custom, "BathroomMirror");
-        loader.bathroomTowelSelect = CustomTab(custom, "BathroomTowel");
-        loader.roomWallSelect = CustomTab(custom, "RoomWall");
-        loader.roomShelfSelect = CustomTab(custom, "RoomShelf");
-        loader.roomPillowSelect = CustomTab(custom, "RoomPillow");
-        loader.roomBedSelect = CustomTab(custom, "RoomBed");
-        loader.roomLampSelect = CustomTab(custom, "RoomLamp");
+        loader.dressingButton = Wire(Button("Button - Dressing", custom, "Pet"), animation, "Dressing");
+        loader.livingDecoButton = Button("Button - Deco Living", custom, "Living", "InitDeco");
+        loader.kitchenDecoButton = Button("Button - Deco Kitchen", custom, "Kitchen", "InitDeco");
+        loader.bathroomDecoButton = Button("Button - Deco Bathroom", custom, "Bathroom", "InitDeco");
+        loader.roomDecoButton = Button("Button - Deco Room", custom, "Room", "InitDeco");
+        loader.skinSelect = Button("Tab - Skin", custom, "Skin");
+        loader.hatSelect = Button("Tab - Hat", custom, "Hat");
+        loader.eyesSelect = Button("Tab - Eyes", custom, "Eyes");
+        loader.clothSelect = Button("Tab - Cloth", custom, "Cloth");
+        loader.glassesSelect = Button("Tab - Glasses", custom, "Glasses");
+        loader.livingSkySelect = Button("Tab - LivingSky", custom, "LivingSky");
+        loader.livingGroundSelect = Button("Tab - LivingGround", custom, "LivingGround");
+        loader.livingCarpetSelect = Button("Tab - LivingCarpet", custom, "LivingCarpet");
+        loader.livingRightSelect = Button("Tab - LivingRight", custom, "LivingRight");
+        loader.livingLeftSelect = Button("Tab - LivingLeft", custom, "LivingLeft");
+        loader.kitchenWallSelect = Button("Tab - KitchenWall", custom, "KitchenWall");
+        loader.kitchenFridgeSelect = Button("Tab - KitchenFridge", custom, "KitchenFridge");
+        loader.kitchenTableSelect = Button("Tab - KitchenTable", custom, "KitchenTable");
+        loader.kitchenWindowSelect = Button("Tab - KitchenWindow", custom, "KitchenWindow");
+        loader.bathroomWallSelect = Button("Tab - BathroomWall", custom, "BathroomWall");
+        loader.bathroomGroundSelect = Button("Tab - BathroomGround", custom, "BathroomGround");
+        loader.bathroomCarpetSelect = Button("Tab - BathroomCarpet", custom, "BathroomCarpet");
+        loader.bathroomMirrorSelect = Button("Tab - BathroomMirror", custom, "BathroomMirror");
+        loader.bathroomTowelSelect = Button("Tab - BathroomTowel", custom, "BathroomTowel");
+        loader.roomWallSelect = Button("Tab - RoomWall", custom, "RoomWall");
+        loader.roomShelfSelect = Button("Tab - RoomShelf", custom, "RoomShelf");
+        loader.roomPillowSelect = Button("Tab - RoomPillow", custom, "RoomPillow");
+        loader.roomBedSelect = Button("Tab - RoomBed", custom, "RoomBed");
+        loader.roomLampSelect = Button("Tab - RoomLamp", custom, "RoomLamp");
     }
 
     /// <summary>A list's inspector arrays: item i needs level i and costs 100 x i coins, or 5 + i diamonds when the coins fall
@@ -102,24 +95,12 @@ public static partial class Scenes
     /// i diamonds; odd items add 0.5 to the level boost; items 9, 19, 29... are surprises.</summary>
     static T CustomItems<T>(T list, int count) where T : Component
     {
-        CustomSet(list, "levelRequired", Many(count, i => i == count - 1 ? 1 : i));
-        CustomSet(list, "priceCoin", Many(count, i => i == count - 1 ? -1 : i % 4 == 3 ? 0 : 100 * i));
-        CustomSet(list, "priceDiamond", Many(count, i => i == 0 ? 0 : 5 + i));
-        CustomSet(list, "priceUnlock", Many(count, i => i));
-        CustomSet(list, "levelBoost", Many(count, i => i % 2 == 1 ? 0.5f : 0f));
-        if (typeof(T).GetField("surprise") != null) CustomSet(list, "surprise", Many(count, i => i % 10 == 9));
+        Set(list, "levelRequired", Many(count, i => i == count - 1 ? 1 : i));
+        Set(list, "priceCoin", Many(count, i => i == count - 1 ? -1 : i % 4 == 3 ? 0 : 100 * i));
+        Set(list, "priceDiamond", Many(count, i => i == 0 ? 0 : 5 + i));
+        Set(list, "priceUnlock", Many(count, i => i));
+        Set(list, "levelBoost", Many(count, i => i % 2 == 1 ? 0.5f : 0f));
+        if (typeof(T).GetField("surprise") != null) Set(list, "surprise", Many(count, i => i % 10 == 9));
         return list;
-    }
-
-    static void CustomSet(Component list, string field, object value) { list.GetType().GetField(field).SetValue(list, value); }
-
-    static UIButton CustomButton(string name) { return Make<UIButton>(name); }
-
-    static UIButton CustomTab(Custom custom, string method) { return CustomWire(CustomButton("Tab - " + method), custom, method); }
-
-    static UIButton CustomWire(UIButton button, MonoBehaviour target, string method)
-    {
-        button.onClick.Add(new EventDelegate(target, method));
-        return button;
     }
 }

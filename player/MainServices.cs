@@ -13,7 +13,7 @@ public static partial class Scenes
         {
             ServiceLabel(id, "IAPCoins" + i + "Label", coins[i - 1]);
             ServiceLabel(id, "IAPCoins" + i + "PriceLabel", coinPrices[i - 1]);
-            typeof(IDManager).GetField("IAPNoCoins" + i).SetValue(id, Obj("Shop - No Diamonds " + i, shop, false));
+            Set(id, "IAPNoCoins" + i, Obj("Shop - No Diamonds " + i, shop, false));
         }
         string[] diamonds = { "20", "50", "110", "240", "650", "1,400" };
         for (int i = 1; i <= 6; i++) ServiceLabel(id, "IAPDiamonds" + i + "Label", diamonds[i - 1]);
@@ -57,10 +57,5 @@ public static partial class Scenes
         loader.fadeGO = Make<UISprite>("Sprite - Fade", loader.gameObject);
     }
 
-    static void ServiceLabel(IDManager id, string field, string text)
-    {
-        UILabel label = Label("Label - " + field, id.gameObject);
-        label.text = text;
-        typeof(IDManager).GetField(field).SetValue(id, label);
-    }
+    static void ServiceLabel(IDManager id, string field, string text) { Set(id, field, Label("Label - " + field, id.gameObject, text)); }
 }

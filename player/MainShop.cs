@@ -15,15 +15,14 @@ public static partial class Scenes
         {
             GameObject page = album.album[a];
             string key = "Album" + a + "_Sticker";
-            typeof(Album).GetField("album" + a).SetValue(album, Many(stickers[a], j => Sticker(page, key + j)));
+            Set(album, "album" + a, Many(stickers[a], j => Sticker(page, key + j)));
         }
         album.albumBonus = Many(stickers.Length, a => a == 0 ? 0 : 10);
         album.bonusMenu = Obj("Album - Bonus", album.gameObject);
         album.bonusMenuAnimation = Make<Animation>("Album - Bonus Won", album.gameObject);
         album.bonusMenuAnimation.gameObject.SetActive(false);
         album.bonus = new[] { Label("Label - Bonus", album.bonusMenu), Label("Label - Bonus Won", album.bonusMenuAnimation.gameObject) };
-        album.stickerPriceLabel = Label("Label - Sticker Price", album.gameObject);
-        album.stickerPriceLabel.text = "10";
+        album.stickerPriceLabel = Label("Label - Sticker Price", album.gameObject, "10");
         album.albumNoDiamond = Obj("Album - No Diamond", album.gameObject, false);
         loader.albumButton = Button("Button - Album", album, "Init", "CheckMoney");
 
@@ -88,18 +87,9 @@ public static partial class Scenes
             for (int i = 0; i < prices.Length; i++)
             {
                 int slot = 4 - prices.Length + i;
-                UILabel price = Label("Label - Price " + slot, counter.gameObject);
-                price.text = prices[i].ToString();
-                counter.GetType().GetField("price" + slot).SetValue(counter, price);
+                Set(counter, "price" + slot, Label("Label - Price " + slot, counter.gameObject, prices[i].ToString()));
             }
             return counter.gameObject;
-        }
-
-        UIButton Button(string name, MonoBehaviour target, params string[] methods)
-        {
-            var button = Make<UIButton>(name);
-            foreach (string method in methods) button.onClick.Add(new EventDelegate(target, method));
-            return button;
         }
     }
 }

@@ -41,5 +41,25 @@ public static partial class Scenes
 
     static AudioClip[] Clips(string name, int count) { return Many(count, i => new AudioClip { name = name + i }); }
 
-    static UILabel Label(string name, GameObject parent = null) { return Make<UILabel>(name, parent); }
+    static UILabel Label(string name, GameObject parent = null, string text = "")
+    {
+        var label = Make<UILabel>(name, parent);
+        label.text = text;
+        return label;
+    }
+
+    /// <summary>A button whose click runs those methods of the target, in order: the scene's wiring.</summary>
+    static UIButton Button(string name, MonoBehaviour target, params string[] methods)
+    {
+        return Wire(Make<UIButton>(name), target, methods);
+    }
+
+    static UIButton Wire(UIButton button, MonoBehaviour target, params string[] methods)
+    {
+        foreach (string method in methods) button.onClick.Add(new EventDelegate(target, method));
+        return button;
+    }
+
+    /// <summary>Sets an inspector field given by name, for fields that come in numbered or per-item sets.</summary>
+    static void Set(object target, string field, object value) { target.GetType().GetField(field).SetValue(target, value); }
 }

@@ -53,19 +53,14 @@ namespace UnityEngine
         public readonly HashSet<string> triggers = new HashSet<string>();
         public readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
-        /// <summary>The state each layer plays; the states of the animator's graph are not simulated.</summary>
-        public readonly Dictionary<int, string> states = new Dictionary<int, string>();
-
         public void SetTrigger(string name) { triggers.Add(name); }
 
         public void ResetTrigger(string name) { triggers.Remove(name); }
 
         public void SetFloat(string name, float value) { floats[name] = value; }
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            return new AnimatorStateInfo { state = states.TryGetValue(layerIndex, out string s) ? s : "" };
-        }
+        /// <summary>The animator's graph is not simulated, so no layer is in a named state.</summary>
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { state = "" }; }
     }
 
     public class AnimationCurve
