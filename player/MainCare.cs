@@ -79,6 +79,7 @@ public static partial class Scenes
         Make<IntroManager>();
         var tuto = Make<TutoManager>();
         tuto.menus = Many(3, i => Obj("Menu - Home " + i, tuto.gameObject));
+        tuto.intro = Obj("Intro", tuto.gameObject, false);
         tuto.notifsMenu = Obj("Menu - Notifications", tuto.gameObject, false);
         tuto.skip = Obj("Button - Skip", tuto.gameObject, false);
         tuto.arrowKitchen = Obj("Arrow - Kitchen", tuto.gameObject, false);

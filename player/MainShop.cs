@@ -71,7 +71,9 @@ public static partial class Scenes
         notifs.albumLabel = new[] { Label("Label - Album Badge", notifs.album[0]) };
         var photo = Make<PhotoManager>();
         photo.photo = Make<UITexture>("Photo - Texture", photo.gameObject);
-        Make<TravelManager>();
+        var travel = Make<TravelManager>();
+        travel.noDiamonds = Obj("Travel - No Diamonds", travel.gameObject, false);
+        travel.noInternet = Obj("Travel - No Internet", travel.gameObject, false);
 
         UI2DSprite Sticker(GameObject page, string name)
         {

@@ -67,22 +67,41 @@ public class Player
             .FirstOrDefault(t => t.Name == name || t.FullName == name);
     }
 
-    /// <summary>Sends the message to the scene's component of that type, as a tap on its button does.</summary>
+    /// <summary>Sends the message to the scene's component of that type, or to the one on the object named after @,
+    /// as a tap on its button does. The answers of the store, the ad network and the platform are not sent.</summary>
     void Send(string target, string arg)
     {
+        string at = null;
+        int sign = target.IndexOf('@');
+        if (sign >= 0)
+        {
+            // The object's name may hold spaces: the longest run of words naming a scene object; the rest is the argument.
+            string[] rest = (target.Substring(sign + 1) + " " + arg).Trim().Split(' ');
+            int n = rest.Length;
+            while (n > 1 && Engine.FindObject(string.Join(" ", rest.Take(n))) == null) n--;
+            at = string.Join(" ", rest.Take(n));
+            arg = n < rest.Length ? string.Join(" ", rest.Skip(n)) : null;
+            target = target.Substring(0, sign);
+        }
         int dot = target.LastIndexOf('.');
         Type type = FindType(target.Substring(0, dot));
         string method = target.Substring(dot + 1);
-        Component component = type == null ? null : Engine.Find(type);
-        if (component == null) { output.WriteLine("no " + target.Substring(0, dot) + " in scene " + Engine.ActiveScene); return; }
+        if (type == typeof(Controller) || (type == typeof(IDManager) || type == typeof(LoaderGame)) && method.StartsWith("Reward"))
+        { output.WriteLine(target + " is the store's, ad network's or platform's answer, not a tap: not sent"); return; }
+        Component component = type == null ? null : at == null ? Engine.Find(type) : Engine.FindObject(at)?.GetComponent(type);
+        if (component == null) { output.WriteLine("no " + target.Substring(0, dot) + (at == null ? "" : " on " + at) + " in scene " + Engine.ActiveScene); return; }
         MethodInfo info = Engine.FindMethod(type, method, arg != null);
         if (info == null) { output.WriteLine("no handler " + target); return; }
         ParameterInfo[] ps = info.GetParameters();
-        object value = ps.Length == 1 && arg != null ? Argument(ps[0].ParameterType, arg) : null;
+        object value = null;
+        try { value = ps.Length == 1 && arg != null ? Argument(ps[0].ParameterType, arg) : null; }
+        catch (SystemException) { }
+        if (arg != null && ps.Length == 1 && value == null) { output.WriteLine("cannot make a " + ps[0].ParameterType.Name + " of \"" + arg + "\" for " + target); return; }
         Engine.Send(component, method, value, value != null);
     }
 
-    /// <summary>A number, true/false, text, or the scene object or collider of that name, made blank if absent.</summary>
+    /// <summary>A number, true/false, text, a Vector3 typed x,y or x,y,z, or the scene object or collider of that name,
+    /// made blank if absent; null for another type.</summary>
     static object Argument(Type type, string arg)
     {
         if (type == typeof(int)) return int.Parse(arg, CultureInfo.InvariantCulture);
@@ -90,6 +109,12 @@ public class Player
         if (type == typeof(bool)) return bool.Parse(arg);
         if (type == typeof(string)) return arg;
         if (type.IsEnum) return Enum.Parse(type, arg);
+        if (type == typeof(Vector3))
+        {
+            float[] xyz = arg.Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+            return new Vector3(xyz[0], xyz[1], xyz.Length > 2 ? xyz[2] : 0f);
+        }
+        if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return null;
         GameObject go = Engine.FindObject(arg) ?? new GameObject(arg);
         if (type == typeof(GameObject)) return go;
         return go.GetComponent(type) ?? go.AddComponent(type);

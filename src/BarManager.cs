@@ -219,6 +219,7 @@ public static UISprite energyPercent;
 		if(PlayerPrefs.GetInt("Character_IsSleeping") == 1)
 		{
 			isSleeping = true;
+			energyUp = 1;
 		}
 
 		// Cancelling first keeps repeated Init calls (every resume) from stacking extra ticks that

@@ -25,8 +25,8 @@ public int[] diamondsBonus;
 	
 	private void Awake () 
 	{
-		// Cached once in Awake; the incremented value is only stored to PlayerPrefs, so this
-		// session still shows the day read at load.
+		// Cached in Awake and read again on resume; the incremented value is only stored to
+		// PlayerPrefs, so this launch pays the day read at load.
 		bonusDay = PlayerPrefs.GetInt("Bonus");
 	}
 	
@@ -61,21 +61,22 @@ public int[] diamondsBonus;
 			TimeCompare.newDay = false;
 		}
 
-		// The preview reads the next entry, so it needs bonusDay + 1 to be inside the table;
-		// otherwise the preview is hidden.
-		if(bonusDay < coinsBonus.Length - 1)
+		// The preview shows what the next new day pays, the saved day, when it is inside the
+		// table; otherwise the preview is hidden.
+		int next = PlayerPrefs.GetInt("Bonus");
+		if(next < coinsBonus.Length)
 		{
-			if(coinsBonus[bonusDay + 1] != 0)
+			if(coinsBonus[next] != 0)
 			{
 				NGUITools.SetActive(diamondsTommorow, false);
 				NGUITools.SetActive(coinsTommorow, true);
-				bonusTommorowLabel.text = coinsBonus[bonusDay + 1].ToString();
+				bonusTommorowLabel.text = coinsBonus[next].ToString();
 			}
 			else
 			{
 				NGUITools.SetActive(diamondsTommorow, true);
 				NGUITools.SetActive(coinsTommorow, false);
-				bonusTommorowLabel.text = diamondsBonus[bonusDay + 1].ToString();
+				bonusTommorowLabel.text = diamondsBonus[next].ToString();
 			}
 		}
 		else
@@ -89,8 +90,9 @@ public int[] diamondsBonus;
 	{
 		if(!paused)
 		{
-			// Start runs again on resume; newDay was cleared earlier, so a bonus is only paid
-			// again if TimeCompare sets it anew.
+			// Start runs again on resume with the saved day; newDay was cleared earlier, so a bonus
+			// is only paid again if TimeCompare sets it anew.
+			bonusDay = PlayerPrefs.GetInt("Bonus");
 			Start();
 		}
 	}

@@ -130,7 +130,11 @@ public class Food : MonoBehaviour
 			if (!Teeth.isWashDirt)
 			{
 				PlayerPrefs.SetFloat("TeethWashDirt_Time", 40000);
+				// The time away is already in the teeth timers: the meal only brings the stains.
+				float away = TimeCompare.timeDiff;
+				TimeCompare.timeDiff = 0;
 				Teeth.Init();
+				TimeCompare.timeDiff = away;
 				BarManager.substractLife = 0.33333333f;
 			}
 			PlayerPrefs.SetInt (foodName, PlayerPrefs.GetInt (foodName) - 1);

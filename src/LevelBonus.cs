@@ -115,7 +115,7 @@ public class LevelBonus : MonoBehaviour {
 	/// </summary>
 	void Destroy() {
 
-		if(LevelManager.currentLevel == 2 && name == "2") {
+		if(LevelManager.currentLevel == 2 && name == "2(Clone)") {
 			Controller.ShowTutoIAP();
 
 		}

@@ -36,6 +36,7 @@ public class TravelManager : MonoBehaviour
 		// Subtracts the time spent away from the saved countdown. The result can be negative, and
 		// the next tick then resets it.
 		timer = PlayerPrefs.GetInt("Travel_Timer") - (int)TimeCompare.timeDiff;
+		PlayerPrefs.SetInt("Travel_Timer", timer);
 
 		LikeAlgorythm();
 

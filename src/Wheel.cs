@@ -46,6 +46,7 @@ public class Wheel : MonoBehaviour {
 			// Remaining seconds = saved countdown minus time elapsed since last session; e.g.
 			// 86400 saved, 3600 elapsed gives 82800.
 			timer = PlayerPrefs.GetInt ("Wheel_Timer") - (int) TimeCompare.timeDiff;
+			PlayerPrefs.SetInt ("Wheel_Timer", timer);
 
 			// Cancelling first keeps a second repeating tick from running and counting down twice
 			// per second.

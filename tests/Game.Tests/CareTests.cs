@@ -2,8 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class CareTests
+public class CareTests : System.IDisposable
 {
+    /// <summary>A test that ends with the pet asleep leaves BarManager's static sleeping flag set; a fresh launch has it unset.</summary>
+    public void Dispose() { BarManager.isSleeping = false; }
+
     /// <summary>Rubs the sponge over every bubble of the pet, as a sweep does.</summary>
     static void Soap()
     {
@@ -69,6 +72,19 @@ public class CareTests
         BarManager.foodNow = 0.5f;
         player.Run("TriggerEat.OnDrop BrochetteDeFruit(Clone)");
         Assert.Equal(progress + 15, LevelManager.levelProgress);
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void AMealAfterTimeAwayBringsTheStainsAndLeavesTheBrushTimer()
+    {
+        // Teeth's static stain flag starts unset, as on a fresh launch, whatever an earlier test left.
+        Player player = Game.Home(() => { PlayerPrefs.SetInt("Banane", 1); Game.Away(6 * 3600); Teeth.isWashDirt = false; });
+        player.Run("Food.Init");
+        player.Run("TriggerEat.OnDrop Banane(Clone)");
+        Assert.Equal(0, PlayerPrefs.GetInt("Banane"));
+        Assert.True(Teeth.isWashDirt);
+        Assert.InRange(PlayerPrefs.GetFloat("TeethBrushDirt_Time"), 21600f, 21700f);
         Game.NoErrors();
     }
 
@@ -160,6 +176,16 @@ public class CareTests
     }
 
     [Fact]
+    public void APetSavedAsleepGainsEnergyAfterARelaunch()
+    {
+        Player player = Game.Home(() => { PlayerPrefs.SetInt("Character_IsSleeping", 1); PlayerPrefs.SetFloat("Character_BarEnergy", 0.4f); Game.Away(360); });
+        float energy = BarManager.energyNow;
+        player.Run("wait 60");
+        Assert.True(BarManager.energyNow > energy);
+        Game.NoErrors();
+    }
+
+    [Fact]
     public void TouchingAndCaressingThePetPlaysItsReactionsAndCheersItUp()
     {
         Player player = Game.Home();
@@ -223,6 +249,34 @@ public class CareTests
         Engine.Run(1.1f);
         Assert.Equal(8, BonusManager.bonusDay);
         Assert.Equal(15, PlayerPrefs.GetInt("Diamonds"));
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void TheBonusPreviewNamesWhatTheNextNewDayPaysAndAResumeOnANewDayPaysIt()
+    {
+        string file = Game.SavedRun(() => { PlayerPrefs.SetInt("Tuto", 0); PlayerPrefs.SetInt("Bonus", 1); PlayerPrefs.SetInt("Today", 0); });
+        Player player = Game.Boot(file);
+        player.Run("wait 1.1");
+        Assert.Equal("3", Engine.Find<BonusManager>().bonusTommorowLabel.text);
+        player.Run("pause");
+        PlayerPrefs.SetInt("Today", 0);
+        player.Run("resume");
+        player.Run("wait 1.1");
+        Assert.Equal(3, PlayerPrefs.GetInt("Bonus"));
+        Assert.Equal(8, PlayerPrefs.GetInt("Diamonds"));
+        Game.Boot(file);
+        Assert.Equal("200", Engine.Find<BonusManager>().bonusTommorowLabel.text);
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void ClosingTheLevelTwoCardAtLevelTwoShowsTheInAppTutorial()
+    {
+        Player player = Game.Home(() => PlayerPrefs.SetInt("BarLevel", 150));
+        player.Run("wait 8");
+        Engine.FindObject("2(Clone)").GetComponent<LevelBonus>().Quit();
+        Assert.Contains("ad show: interstitial tutorial (not ready)", Engine.Reports);
         Game.NoErrors();
     }
 }

@@ -155,6 +155,19 @@ public class MiniGameTests : System.IDisposable
     }
 
     [Fact]
+    public void ACommandAtANamedBlockReachesItAndABlockOfThePlayersColourLetsItPass()
+    {
+        Player player = Game.Home();
+        player.Run("Loader.GameJumper");
+        player.Run("wait 0.1");
+        player.Run("CSGBlock.OnTriggerEnter2D@Block1 Player");
+        Assert.False(CSGPlayer.isDead);
+        player.Run("CSGBlock.OnTriggerEnter2D@Block2 Player");
+        Assert.True(CSGPlayer.isDead);
+        Game.NoErrors();
+    }
+
+    [Fact]
     public void ACandyNodeTurnsSolidWhenItLeavesTheCeilingAndAMatchIsKilled()
     {
         Open("GameCandy");

@@ -12,6 +12,27 @@ public class ServiceTests : IDisposable
     static bool Reported(string start) { return Engine.Reports.Any(r => r.StartsWith(start)); }
 
     [Fact]
+    public void ThePlayerRefusesTheServicesAnswersAndGoesOnPastAnArgumentItCannotMake()
+    {
+        var output = new System.IO.StringWriter();
+        var player = new Player(output);
+        player.Boot(null);
+        var before = PlayerPrefs.Snapshot();
+        player.Run("IDManager.RewardBigPack");
+        player.Run("LoaderGame.RewardVideo");
+        player.Run("Controller.OnTransactionComplete BigPack");
+        player.Run("TriggerTools.OnDrag 1,2");
+        Assert.Equal(before, PlayerPrefs.Snapshot());
+        Assert.Contains("Controller.OnTransactionComplete is the store's, ad network's or platform's answer", output.ToString());
+        Assert.Contains("cannot make a Vector2 of \"1,2\"", output.ToString());
+        player.Run("Loader.GameCandy");
+        player.Run("wait 0.1");
+        player.Run("PhysicNodeActivator.Blow 0,3,0");
+        Assert.Equal(3f, Engine.Find<PhysicNodeActivator>().mRigidBody2D.velocity.y);
+        Game.NoErrors();
+    }
+
+    [Fact]
     public void OptionsFlipMuteAndNotificationsAndOpenThePolicyAndTheRating()
     {
         string file = Game.SavedRun(() => { PlayerPrefs.SetInt("Tuto", 0); PlayerPrefs.SetInt("Policy", 0); });

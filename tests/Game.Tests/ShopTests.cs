@@ -152,6 +152,25 @@ public class ShopTests
     }
 
     [Fact]
+    public void TheWheelAndTravelCountdownsKeepTheTimeAwayThroughAGame()
+    {
+        Player player = Game.Home(() =>
+        {
+            PlayerPrefs.SetInt("WheelCount", 1);
+            PlayerPrefs.SetInt("Wheel_Timer", 86399);
+            PlayerPrefs.SetInt("Travel_Timer", 17999);
+            Game.Away(4 * 3600);
+        });
+        player.Run("Loader.GameMemo");
+        player.Run("wait 2");
+        player.Run("LoaderGame.Quit");
+        player.Run("wait 1");
+        Assert.InRange(PlayerPrefs.GetInt("Wheel_Timer"), 71980, 72000);
+        Assert.InRange(PlayerPrefs.GetInt("Travel_Timer"), 3580, 3600);
+        Game.NoErrors();
+    }
+
+    [Fact]
     public void AChallengeDoneInTheGamePaysItsRewardAndStartsTheWait()
     {
         Game.Boot(Game.SavedRun(() =>
