@@ -112,7 +112,6 @@ public class Album : MonoBehaviour
 	/// </summary>
 	public void Init()
 	{		
-		NGUITools.SetActive (album[albumOrder], true);	
 		// Displays, for example, "3/17" when album has 18 entries; subtracting 1 leaves out the
 		// unused entry 0.
 		albumIndex.text = albumOrder.ToString () + "/" + (album.Length-1).ToString ();						
@@ -123,6 +122,8 @@ public class Album : MonoBehaviour
 		{
 			bonus[i].text = albumBonus[albumOrder].ToString ();
 		}
+		// Activated last, as in Next, so the stickers set to autoplay start their animation.
+		NGUITools.SetActive (album[albumOrder], true);
 	}
 
 	/// <summary>

@@ -237,7 +237,7 @@ public static UISprite energyPercent;
 		
 		// The stored time difference is reset once it has been used below.
 		PlayerPrefs.SetFloat("Character_TimeDiff", 0);
-		joyDiff = PlayerPrefs.GetFloat("Character_JoyDiff", energyDiff);
+		joyDiff = PlayerPrefs.GetFloat("Character_JoyDiff", joyDiff);
 		energyDiff = PlayerPrefs.GetFloat("Character_EnergyDiff", energyDiff);
 		
 		// Offline drain is elapsed time over speed: with timeDiff 3600 and foodSpeed 7200, food

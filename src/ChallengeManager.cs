@@ -163,7 +163,8 @@ public class ChallengeManager : MonoBehaviour {
 		if(!GameServices.IsInitialized()) {
 			Controller.Connect();
 			// When not initialized, this re-enters once after login; LoginSucceeded then
-			// unsubscribes so it does not fire again.
+			// unsubscribes so it does not fire again. An earlier tap's handler is taken off first.
+			GameServices.UserLoginSucceeded -= LoginSucceeded;
 			GameServices.UserLoginSucceeded += LoginSucceeded;
 		}
 		else {
@@ -201,6 +202,11 @@ public class ChallengeManager : MonoBehaviour {
 
 	private void LoginSucceeded() {
 		Reussites();
+		GameServices.UserLoginSucceeded -= LoginSucceeded;
+	}
+
+	// A handler still waiting for a login is taken off when the scene goes.
+	void OnDestroy() {
 		GameServices.UserLoginSucceeded -= LoginSucceeded;
 	}
 }

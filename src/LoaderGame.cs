@@ -255,6 +255,7 @@ public class LoaderGame : MonoBehaviour
 		if (!GameServices.IsInitialized())
 		{
 			Controller.Connect();
+			GameServices.UserLoginSucceeded -= LoginSucceeded;
 			GameServices.UserLoginSucceeded += LoginSucceeded;
 		}
 		else
@@ -273,6 +274,12 @@ public class LoaderGame : MonoBehaviour
 		GameServices.UserLoginSucceeded -= LoginSucceeded;
 	}
 
+	// A handler still waiting for a login is taken off when the scene goes.
+	void OnDestroy()
+	{
+		GameServices.UserLoginSucceeded -= LoginSucceeded;
+	}
+
 	public void Screehshot()
 	{
 		StartCoroutine(PostScreenshot());
@@ -280,8 +287,10 @@ public class LoaderGame : MonoBehaviour
 	
 	private IEnumerator PostScreenshot()
 	{		
-		// Waits until the frame has finished rendering before capturing it.
+		// Waits until the frame has finished rendering before capturing it; the last capture,
+		// already shared, is released first.
 		yield return new WaitForEndOfFrame();
+		NGUITools.Destroy (tex);
 		tex = Sharing.CaptureScreenshot ();
 		Share ();
 	}

@@ -65,11 +65,16 @@ public class PhotoManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets "Facebook_Share" to 1, which hides the reward badge on the next Awake.
+    /// Sets "Facebook_Share" to 1, which hides the reward badge on the next Awake; a share after
+    /// that pays nothing.
     /// </summary>
     public void ShareReward()
     {
         PlayerPrefs.SetInt("photographer", 1);
+        if (PlayerPrefs.GetInt("Facebook_Share") == 1)
+        {
+            return;
+        }
         Sound.sound.Bonus();
         Loader.diamondsAdd = 5;
         Loader.DiamondsImmediate();

@@ -176,6 +176,7 @@ public class TravelManager : MonoBehaviour
         if (!EasyMobile.GameServices.IsInitialized())
         {
             Controller.Connect();
+            EasyMobile.GameServices.UserLoginSucceeded -= LoginSucceeded;
             EasyMobile.GameServices.UserLoginSucceeded += LoginSucceeded;
         }
         else
@@ -200,6 +201,12 @@ public class TravelManager : MonoBehaviour
     {
         ShowLeaderBoars();
         // Unregister the method to the event
+        EasyMobile.GameServices.UserLoginSucceeded -= LoginSucceeded;
+    }
+
+    // A handler still waiting for a login is taken off when the scene goes.
+    void OnDestroy()
+    {
         EasyMobile.GameServices.UserLoginSucceeded -= LoginSucceeded;
     }
 }

@@ -63,15 +63,18 @@ public class CareTests : System.IDisposable
     }
 
     [Fact]
-    public void NextPastTheLastFoodKeepsTheFoodShownForTheMeal()
+    public void NextPastTheLastFoodOrPreviousBeforeTheFirstKeepsTheFoodShownForTheMeal()
     {
-        Player player = Game.Home(() => PlayerPrefs.SetInt("BrochetteDeFruit", 1));
+        Player player = Game.Home(() => PlayerPrefs.SetInt("BrochetteDeFruit", 2));
         player.Run("Food.Init");
         for (int i = 0; i < 20; i++) player.Run("Food.Next");
         int progress = LevelManager.levelProgress;
         BarManager.foodNow = 0.5f;
         player.Run("TriggerEat.OnDrop BrochetteDeFruit(Clone)");
         Assert.Equal(progress + 15, LevelManager.levelProgress);
+        player.Run("Food.Previous");
+        player.Run("TriggerEat.OnDrop BrochetteDeFruit(Clone)");
+        Assert.Equal(progress + 30, LevelManager.levelProgress);
         Game.NoErrors();
     }
 

@@ -237,6 +237,16 @@ public class ShopTests
     }
 
     [Fact]
+    public void AShareAfterTheFirstPaysNothing()
+    {
+        Player player = Game.Boot();
+        player.Run("PhotoManager.ShareReward");
+        player.Run("PhotoManager.ShareReward");
+        Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
+        Game.NoErrors();
+    }
+
+    [Fact]
     public void BadgesCountNewCountersStickersWheelTravelAndAchievements()
     {
         Game.Boot(Game.SavedRun(() => PlayerPrefs.SetInt("Level", 5)));
