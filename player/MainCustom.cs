@@ -90,9 +90,9 @@ public static partial class Scenes
         loader.roomLampSelect = Button("Tab - RoomLamp", custom, "RoomLamp");
     }
 
-    /// <summary>A list's inspector arrays: item i needs level i and costs 100 x i coins, or 5 + i diamonds when the coins fall
-    /// short; items 3, 7, 11... sell for diamonds only; the last one is a video item open from level 1; an early unlock costs
-    /// i diamonds; odd items add 0.5 to the level boost; items 9, 19, 29... are surprises.</summary>
+    /// <summary>A list's inspector arrays: item i needs level i and costs 100 x i coins; items 3, 7, 11... have no coin
+    /// price and sell for their diamond price, 5 + i, which every item carries; the last one is a video item open from level 1;
+    /// an early unlock costs i diamonds; odd items add 0.5 to the level boost; items 9, 19, 29... are surprises.</summary>
     static T CustomItems<T>(T list, int count) where T : Component
     {
         Set(list, "levelRequired", Many(count, i => i == count - 1 ? 1 : i));

@@ -93,7 +93,7 @@ public class BathroomCarpet: UnityEngine.MonoBehaviour
                     Loader.CoinsImmediate();
                     ItemPurchased();
                 }
-                else if (Loader.diamonds >= priceDiamond[itemOrder])
+                else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder])
                 {
                     Loader.diamondsSubstract = priceDiamond[itemOrder];
                     Loader.DiamondsImmediate();

@@ -245,11 +245,11 @@ public class Custom : MonoBehaviour
 
     private void InitRoom()
     {
-        // roomLampMenu is not reset here, unlike in Room(), so a lamp selection survives InitRoom.
         roomBedMenu = false;
         roomWallMenu = false;
         roomShelfMenu = false;
         roomPillowMenu = false;
+        roomLampMenu = false;
         roomLamp.Init();
         roomPillow.Init();
         roomBed.Init();

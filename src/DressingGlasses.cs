@@ -95,7 +95,7 @@ public class DressingGlasses : MonoBehaviour {
 					Loader.coinsSubstract = priceCoin[itemOrder];
 					Loader.CoinsImmediate ();
 					ItemPurchased();
-				}else if(Loader.diamonds >= priceDiamond[itemOrder]) {
+				}else if(priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]) {
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
 					Loader.DiamondsImmediate ();
 					ItemPurchased();

@@ -78,7 +78,7 @@ public class LivingGround : MonoBehaviour {
 						Loader.CoinsImmediate();
 						ItemPurchased();
 					}
-					else if(Loader.diamonds>=priceDiamond[itemOrder])
+					else if(priceCoin[itemOrder]==0 && Loader.diamonds>=priceDiamond[itemOrder])
 					{
 						Loader.diamondsSubstract= priceDiamond[itemOrder];
 						Loader.DiamondsImmediate();

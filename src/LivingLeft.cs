@@ -77,7 +77,7 @@ public class LivingLeft : MonoBehaviour {
 						Loader.CoinsImmediate();
 						ItemPurchased();
 					}
-					else if(Loader.diamonds>=priceDiamond[itemOrder])
+					else if(priceCoin[itemOrder]==0 && Loader.diamonds>=priceDiamond[itemOrder])
 					{
 						Loader.diamondsSubstract= priceDiamond[itemOrder];
 						Loader.DiamondsImmediate();

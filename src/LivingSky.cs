@@ -99,10 +99,10 @@ public class LivingSky : MonoBehaviour
 				    }
 			    
                     // PURCHASE WITH DIAMONDS
-				    else if (Loader.diamonds >= priceDiamond[itemOrder])
+				    else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder])
 				    {
-					    // This branch is also reached when a coin-priced item cannot be afforded
-					    // in coins, and priceDiamond is then compared.
+					    // Only a zero coin price reaches this branch; a coin-priced item that the
+					    // coins cannot pay is not bought.
 					    Loader.diamondsSubstract = priceDiamond[itemOrder];
 					    Loader.DiamondsImmediate();
 					    ItemPurchased();

@@ -180,11 +180,13 @@ public class Market : MonoBehaviour
             // Fruit
             case 0:
                 marketFruit.Init();
+                NGUITools.SetActive(newMarketUnlock, false);
                 break;
 
             // Vege
             case 1:
                 marketVegetable.Init();
+                NGUITools.SetActive(newMarketUnlock, false);
                 break;
 
             // Drink
@@ -272,9 +274,10 @@ public class Market : MonoBehaviour
 
             // Potion
             case 7:
-                // Potion and the first two counters never show the unlock notice and leave it as
-                // it was.
+                // Potion and the first two counters never show the unlock notice and hide one left
+                // from another counter.
                 marketPotion.Init();
+                NGUITools.SetActive(newMarketUnlock, false);
                 break;
         }
     }

@@ -24,11 +24,11 @@ public class MarketPotion : MonoBehaviour
         {
             NGUITools.SetActive(Market.noDiamonds1, true);
         }
-        else if (Loader.diamonds < int.Parse(price2.text))
+        if (Loader.diamonds < int.Parse(price2.text))
         {
             NGUITools.SetActive(Market.noDiamonds2, true);
         }
-        else if (Loader.diamonds < int.Parse(price3.text))
+        if (Loader.diamonds < int.Parse(price3.text))
         {
             NGUITools.SetActive(Market.noDiamonds3, true);
         }

@@ -80,14 +80,14 @@ public class RoomLamp : MonoBehaviour {
 
 				// A negative coin price marks a free video item, and ItemFree makes no purchase
 				// itself. A zero coin price skips the coin branch and charges diamonds. A positive
-				// coin price falls back to diamonds when coins are short.
+				// coin price is paid in coins only.
 				if(priceCoin[itemOrder] < 0) {
 					ItemFree();
 				} else if(Loader.coins >= priceCoin[itemOrder] && priceCoin[itemOrder] != 0) {
 					Loader.coinsSubstract = priceCoin[itemOrder];
 					Loader.CoinsImmediate();
 					ItemPurchased();
-				} else if(Loader.diamonds >= priceDiamond[itemOrder]) {
+				} else if(priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]) {
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
 					Loader.DiamondsImmediate();
 					ItemPurchased();

@@ -79,15 +79,15 @@ public class RoomPillow : MonoBehaviour {
 			if(int.Parse(Loader.levelCurrentLabel.text) >= levelRequired[itemOrder]) {
 				
 				// A negative coin price marks a free video item, and ItemFree makes no purchase
-				// itself. A zero coin price charges diamonds. A positive coin price falls back to
-				// diamonds when coins are short.
+				// itself. A zero coin price charges diamonds. A positive coin price is paid in
+				// coins only.
 				if(priceCoin[itemOrder] < 0) {
 					ItemFree();
 				} else if(Loader.coins >= priceCoin[itemOrder] && priceCoin[itemOrder] != 0) {
 					Loader.coinsSubstract = priceCoin[itemOrder];
 					Loader.CoinsImmediate();
 					ItemPurchased();
-				} else if(Loader.diamonds >= priceDiamond[itemOrder]) {
+				} else if(priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]) {
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
 					Loader.DiamondsImmediate();
 					ItemPurchased();

@@ -69,22 +69,23 @@ public class CustomTests : IDisposable
     }
 
     [Fact]
-    public void CoinsPayFirstThenDiamondsAndWithNeitherNothingIsBought()
+    public void CoinsPayCoinItemsDiamondsPayDiamondItemsAndWithTooFewNothingIsBought()
     {
-        Custom custom = Home(2, () => PlayerPrefs.SetInt("Diamonds", 7));
+        Custom custom = Home(3, () => PlayerPrefs.SetInt("Diamonds", 8));
         custom.Pet();
         custom.Cloth();
         custom.Next();
         custom.Purchase();
         Assert.Equal(100, PlayerPrefs.GetInt("Coins"));
-        Assert.Equal(7, PlayerPrefs.GetInt("Diamonds"));
+        Assert.Equal(8, PlayerPrefs.GetInt("Diamonds"));
         custom.Hat();
+        custom.Next();
         custom.Next();
         custom.Next();
         custom.Purchase();
         Assert.Equal(100, PlayerPrefs.GetInt("Coins"));
         Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Character_Custom_Hat2"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Character_Custom_Hat3"));
         custom.Glasses();
         custom.Next();
         custom.Next();
@@ -92,6 +93,30 @@ public class CustomTests : IDisposable
         Assert.True(custom.customNoCoin.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("Character_Custom_Glass2"));
         Assert.Equal(100, PlayerPrefs.GetInt("Coins"));
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void NoListPaysACoinItemInDiamondsWhenTheCoinsFallShort()
+    {
+        Custom custom = Home(2, () => { PlayerPrefs.SetInt("Coins", 100); PlayerPrefs.SetInt("Diamonds", 100); });
+        Loader l = Loader.loader;
+        foreach (UIButton button in new[] { l.dressingButton, l.clothSelect, l.hatSelect, l.eyesSelect, l.skinSelect, l.glassesSelect,
+            l.livingDecoButton, l.livingSkySelect, l.livingGroundSelect, l.livingCarpetSelect, l.livingRightSelect, l.livingLeftSelect,
+            l.kitchen, l.kitchenDecoButton, l.kitchenWallSelect, l.kitchenFridgeSelect, l.kitchenTableSelect, l.kitchenWindowSelect,
+            l.bathroom, l.bathroomDecoButton, l.bathroomWallSelect, l.bathroomGroundSelect, l.bathroomCarpetSelect,
+            l.bathroomMirrorSelect, l.bathroomTowelSelect, l.bedroom, l.roomDecoButton, l.roomWallSelect, l.roomShelfSelect,
+            l.roomPillowSelect, l.roomBedSelect, l.roomLampSelect })
+        {
+            Click(button);
+            if (!button.name.StartsWith("Tab")) continue;
+            custom.Next();
+            if (custom.priceLabel.text == "100") custom.Next();
+            Assert.Equal("200", custom.priceLabel.text);
+            custom.Purchase();
+        }
+        Assert.Equal(100, PlayerPrefs.GetInt("Coins"));
+        Assert.Equal(100, PlayerPrefs.GetInt("Diamonds"));
         Game.NoErrors();
     }
 

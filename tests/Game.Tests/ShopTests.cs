@@ -48,7 +48,25 @@ public class ShopTests
         Loader.coins = 15;
         Buy(Engine.Find<MarketFruit>(), "Coco");
         Assert.True(Market.noCoin2.activeSelf);
-        Assert.False(Market.noCoin3.activeSelf);
+        Assert.True(Market.noCoin3.activeSelf);
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void EveryCounterWarnsOfEachSlotTheBalanceCannotPay()
+    {
+        Game.Boot();
+        Loader.coins = 0;
+        Loader.diamonds = 0;
+        var market = Engine.Find<Market>();
+        Market.marketOrder = 7;
+        for (int i = 0; i < 8; i++)
+        {
+            market.Next();
+            GameObject[] warnings = Market.marketOrder < 7 ? new[] { Market.noCoin2, Market.noCoin3 }
+                : new[] { Market.noDiamonds1, Market.noDiamonds2, Market.noDiamonds3 };
+            Assert.All(warnings, warning => Assert.True(warning.activeSelf));
+        }
         Game.NoErrors();
     }
 
