@@ -23,5 +23,6 @@ public class VisitorBathroomCarpet : MonoBehaviour
 	public void Destroy()
 	{
 		NGUITools.Destroy(Prefab);
+		Prefab = null;
 	}
 }

@@ -23,5 +23,6 @@ public class VisitorBathroomMirror : MonoBehaviour
 	public void Destroy()
 	{
 		NGUITools.Destroy(Prefab);
+		Prefab = null;
 	}
 }

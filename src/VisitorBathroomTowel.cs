@@ -23,5 +23,6 @@ public class VisitorBathroomTowel : MonoBehaviour
 	public void Destroy()
 	{
 		NGUITools.Destroy(Prefab);
+		Prefab = null;
 	}
 }

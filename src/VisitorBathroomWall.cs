@@ -23,5 +23,6 @@ public class VisitorBathroomWall : MonoBehaviour
 	public void Destroy()
 	{
 		NGUITools.Destroy(Prefab);
+		Prefab = null;
 	}
 }

@@ -39,6 +39,7 @@ public class VisitorCharacterManager : MonoBehaviour {
         // The character is always shown first, then hidden again only for a sleeping visitor, so a
         // new visitor never stays hidden after a previous one.
         NGUITools.SetActive(character, true);
+        NGUITools.SetActive(onomatopee, false);
 
         if (VisitorBarManager.isSleeping)
         {

@@ -23,5 +23,6 @@ public class VisitorKitchenFridge : MonoBehaviour
 	public void Destroy()
 	{
 		NGUITools.Destroy(Prefab);
+		Prefab = null;
 	}
 }

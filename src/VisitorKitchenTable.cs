@@ -21,5 +21,6 @@ public class VisitorKitchenTable : MonoBehaviour
     public void Destroy()
     {
         NGUITools.Destroy(Prefab);
+        Prefab = null;
     }
 }

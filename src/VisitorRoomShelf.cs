@@ -19,5 +19,6 @@ public class VisitorRoomShelf : MonoBehaviour
     public void Destroy()
     {
         NGUITools.Destroy(Prefab);
+        Prefab = null;
     }
 }
